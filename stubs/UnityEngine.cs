@@ -247,7 +247,7 @@ namespace UnityEngine {
 				starts.RemoveAt(0);
 				if (scene.Contains(component.gameObject)) Call(component, "Start");
 			}
-			clock += seconds * Time.timeScale;
+			clock += seconds;
 			foreach (var invoke in invokes.Where(i => i.due <= clock).OrderBy(i => i.due).ToList()) {
 				invokes.Remove(invoke);
 				if (scene.Contains(invoke.target.gameObject)) Call(invoke.target, invoke.method);
@@ -259,8 +259,6 @@ namespace UnityEngine {
 			scene.Clear();
 			starts.Clear();
 			invokes.Clear();
-			AudioListener.volume = 1;
-			Time.timeScale = 1;
 		}
 
 		internal static void Wake(Component component) {
