@@ -11,8 +11,7 @@ public class MainMenuPanel : BasePanel {
 	public GameObject soundOff;
 
 	/// <summary>
-	/// Starts true on the assumption that sound is on; Start sets the icons from the real volume
-	/// but never updates this flag, so a muted start needs two taps to unmute.
+	/// True while sound is on; Start sets it with the icons from the real volume.
 	/// </summary>
 	private bool isPressed = true;
 
@@ -22,6 +21,7 @@ public class MainMenuPanel : BasePanel {
 		if (AudioListener.volume == 0) {
 			soundOff.SetActive (true);
 			soundOn.SetActive (false);		
+			isPressed = false;
 		} else {
 			soundOff.SetActive (false);
 			soundOn.SetActive (true);

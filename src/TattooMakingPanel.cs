@@ -229,10 +229,11 @@ public class TattooMakingPanel : BasePanel {
 
 	public void OnDoneButtonClicked(){
 		GoogleAnalytics.LogScreenView ("TattooMakingScreen");
-		// If painting has started the tattoo is kept; otherwise the unfinished tattoo is deleted
-		// and the category grids are closed.
+		// If painting has started the tattoo is kept and let go, so a later Done can't delete it;
+		// otherwise the unfinished tattoo is deleted and the category grids are closed.
 		if (painitngStarted) {
 			painitngStarted = false;			
+			tattoo = null;
 		}
 		else {
 						OnDeleteButtonClicked();

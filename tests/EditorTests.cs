@@ -100,6 +100,8 @@ public class EditorTests : SceneTest {
 		Assert.Single (Tattoos (editor.tattooParentUpper));
 		Assert.All (editor.bodyColliders, collider => Assert.True (collider.enabled));
 		Assert.True (editor.doneButton2.activeSelf);
+		Type ("OnGirlBodyClicked MiddleTattooContainer", "OnDoneButtonClicked");
+		Assert.Single (Tattoos (editor.tattooParentUpper));
 
 		Type ("OnGirlBodyClicked UpperTattooContainer", "OnTattooItemClicked 4");
 		Assert.Equal (2, Tattoos (editor.tattooParentUpper).Length);
