@@ -294,7 +294,7 @@ public class TattooMakingPanel : BasePanel {
 		for(int i=0;i<4;i++)
 		{
 			buttonTweens[i].enabled = false;
-			buttonTweens[i].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+			buttonTweens[i].transform.localScale = Vector3.one;
 		}
 	}
 	
@@ -311,7 +311,7 @@ public class TattooMakingPanel : BasePanel {
 		for(int i=0;i<4;i++)
 		{
 			buttonTweens[i].enabled = false;
-			buttonTweens[i].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+			buttonTweens[i].transform.localScale = Vector3.one;
 		}
 	}
 	
@@ -328,7 +328,7 @@ public class TattooMakingPanel : BasePanel {
 		for(int i=0;i<4;i++)
 		{
 			buttonTweens[i].enabled = false;
-			buttonTweens[i].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+			buttonTweens[i].transform.localScale = Vector3.one;
 		}
 	}
 	
@@ -345,7 +345,7 @@ public class TattooMakingPanel : BasePanel {
 		for(int i=0;i<4;i++)
 		{
 			buttonTweens[i].enabled = false;
-			buttonTweens[i].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+			buttonTweens[i].transform.localScale = Vector3.one;
 		}
 	}
 
