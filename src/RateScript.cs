@@ -54,7 +54,7 @@ public class RateScript : BasePanel {
 	public void btnStarClicked(GameObject star){
 		// The star's object name must be its number from 1 to the star count; Enable fills stars 0
 		// to n-1, so "3" fills the first three.
-		int starClicked = int.Parse (star.gameObject.name);
+		int starClicked = int.Parse (star.name);
 		Enable (starClicked);
 		currentStars = starClicked;
 	}

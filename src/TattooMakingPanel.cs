@@ -511,7 +511,7 @@ public class TattooMakingPanel : BasePanel {
 		{
 			// Destroyed at once rather than at the end of the frame, so the paint reference
 			// cleared next never points at a live object.
-			DestroyImmediate(tattoo.gameObject);
+			DestroyImmediate(tattoo);
 			tattoo = null;
 			Singleton<GameManager>.Instance.tattooPaint.tattooObject = null;
 			tattooAdjustGrid.SetActive (false);

@@ -84,7 +84,6 @@ namespace UnityEngine {
 			Host.scene.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		public void SetActive(bool value) => active = value;
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
