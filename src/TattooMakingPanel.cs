@@ -455,26 +455,26 @@ public class TattooMakingPanel : BasePanel {
 		dragHint.SetActive (false);
 	}
 
-	public void OnTattooColorClicked(GameObject colorIndex){
+	public void OnTattooColorClicked(GameObject colorClicked){
 		// The color button's object name is an index into tattooColors, starting at 0.
-		Singleton<GameManager>.Instance.tattooPaint.paintColor = tattooColors[int.Parse(colorIndex.name)];
-		machineSlotColor.color = tattooColors[int.Parse(colorIndex.name)];
+		Singleton<GameManager>.Instance.tattooPaint.paintColor = tattooColors[int.Parse(colorClicked.name)];
+		machineSlotColor.color = tattooColors[int.Parse(colorClicked.name)];
 		tattooMachinePanel.SetActive (true);
 	}
 	#endregion
 
 	#region Background Holder Functions
 
-	public void OnBackgroundClicked(GameObject bgIndex){
+	public void OnBackgroundClicked(GameObject bgClicked){
 		// Background names run from 1 for the list lookup, but the same name is used unchanged as
 		// the resource file name.
-		if(!Singleton<GameManager>.Instance.backgroundList[int.Parse(bgIndex.name)-1].ValidateItem())
+		if(!Singleton<GameManager>.Instance.backgroundList[int.Parse(bgClicked.name)-1].ValidateItem())
 		{
 			// The old texture reference is cleared and a collection is forced before the next
 			// background loads, to keep memory down.
 			bgTexture.mainTexture = null;
 			System.GC.Collect();
-			bgTexture.mainTexture = Resources.Load<Texture>("Backgrounds/"+bgIndex.name);
+			bgTexture.mainTexture = Resources.Load<Texture>("Backgrounds/"+bgClicked.name);
 			bgsGrid.SetActive (false);
 		}
 	}
